@@ -1,0 +1,7 @@
+namespace CertificateGenerator
+{
+	public class ConfiguredKey
+	{
+		public bool configured { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace CertificateGenerator
+{
+    public class DataGridViewTextImageColumn : DataGridViewTextBoxColumn
+    {
+        public DataGridViewTextImageColumn() : base()
+        {
+            CellTemplate = new DataGridViewTextImageCell();
+            DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        }
+    }
+}

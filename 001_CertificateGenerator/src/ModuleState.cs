@@ -1,0 +1,9 @@
+namespace CertificateGenerator
+{
+	public enum ModuleState
+	{
+		SecurityProtocolInfoAvailable,
+		IPNotConfigured,
+		NoSecurityProtocolInfo
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+using CertificateGenerator.Properties;
+
+namespace CertificateGenerator
+{
+    public class OpenSslWrapper
+    {
+        public static async Task<string> CallOpenSsl(
+            string arguments,
+            string workingDirectory)
+        {
+            var process = new Process
+            {
+                StartInfo = new ProcessStartInfo
+                {
+                    FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Settings.Default.OpenSslPath),
+                    RedirectStandardError = true,
+                    RedirectStandardOutput = true,
+                    UseShellExecute = false,
+                    CreateNoWindow = true,
+                    Arguments = arguments,
+                    WorkingDirectory = workingDirectory
+                },
+                EnableRaisingEvents = true
+            };
+            var output = new StringBuilder();
+            if (await RunProcessAsync(process, output) != 0)
+            {
+                throw new OpenSslException(output.ToString());
+            }
+            return output.ToString();
+        }
+
+        private static Task<int> RunProcessAsync(Process process, StringBuilder builder)
+        {
+            var tcs = new TaskCompletionSource<int>();
+
+            process.Exited += (s, ea) =>
+            {
+                builder.AppendLine(process.StandardOutput.ReadToEnd());
+                builder.AppendLine(process.StandardError.ReadToEnd());
+                tcs.SetResult(process.ExitCode);
+            };
+            
+            process.Start();
+
+            return tcs.Task;
+        }
+    }
+}

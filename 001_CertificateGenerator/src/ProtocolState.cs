@@ -1,0 +1,9 @@
+namespace CertificateGenerator
+{
+	public enum ProtocolState
+	{
+		NotSupported,
+		NotSecured,
+		Secured
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace CertificateGenerator
+{
+	[Flags]
+	public enum ProtocolTypes
+	{
+		None = 0,
+		Https = 1,
+		Mqtt = 2,
+		OpcUa = 4
+	}
+}

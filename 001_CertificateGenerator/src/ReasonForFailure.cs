@@ -1,0 +1,11 @@
+namespace CertificateGenerator
+{
+	public enum ReasonForFailure
+	{
+		InvalidUsernameOrPassword,
+		NoResponse,
+		FaultyCertificate,
+		OperationIsNotAllowedForUser,
+		Other
+	}
+}

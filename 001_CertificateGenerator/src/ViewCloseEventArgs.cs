@@ -1,0 +1,14 @@
+using System;
+
+namespace CertificateGenerator
+{
+    public class ViewCloseEventArgs : EventArgs
+    {
+        public ViewCloseReason ViewCloseReason { get; }
+
+        public ViewCloseEventArgs(ViewCloseReason viewCloseReason)
+        {
+            ViewCloseReason = viewCloseReason;
+        }
+    }
+}

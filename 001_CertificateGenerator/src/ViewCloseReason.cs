@@ -1,0 +1,8 @@
+namespace CertificateGenerator
+{
+	public enum ViewCloseReason
+	{
+		Acceptance,
+		Cancellation
+	}
+}
