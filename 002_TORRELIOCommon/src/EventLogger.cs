@@ -127,7 +127,7 @@ namespace TORRELIO.Common
                 }
 
                 // Runs whether or not initialization succeeded; LogEvent itself declines to write
-                // when the logger is disabled or uninitialized.
+                // when the logger is uninitialized. The stop entry is written after Enabled turned false.
                 if (Enabled)
                 {
                     LogStarted();
@@ -172,8 +172,8 @@ namespace TORRELIO.Common
             [CallerLineNumber] int sourceLineNumber = 0)
         {
             // Forwards the caller info it received, so the entry names the subclass method that
-            // logged, not this wrapper.
-            return LogEvent(message, eventType, eventId, category, Source, rawData, memberName, sourceFilePath, sourceLineNumber);
+            // logged, not this wrapper. A disabled logger writes nothing for its callers.
+            return Enabled && LogEvent(message, eventType, eventId, category, Source, rawData, memberName, sourceFilePath, sourceLineNumber);
         }
 
         private bool LogEvent(string message, EventLogEntryType eventType, int eventId, ushort category, string logSource, byte[] rawData,
@@ -186,9 +186,9 @@ namespace TORRELIO.Common
                 throw new ArgumentNullException(nameof(message));
             }
 
-            // A disabled or uninitialized logger returns false without writing anything and
-            // without building the payload.
-            if (!Enabled || !Initialized)
+            // An uninitialized logger returns false without writing anything and without
+            // building the payload.
+            if (!Initialized)
             {
                 return false;
             }

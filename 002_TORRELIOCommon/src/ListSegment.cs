@@ -209,5 +209,59 @@ namespace TORRELIO.Common
 		{
 			throw new NotSupportedException();
 		}
+
+		object IList.this[int index]
+		{
+			get { return this[index]; }
+			set { this[index] = (T)value; }
+		}
+
+		bool IList.IsFixedSize
+		{
+			get { return true; }
+		}
+
+		bool ICollection.IsSynchronized
+		{
+			get { return false; }
+		}
+
+		object ICollection.SyncRoot
+		{
+			get { return this; }
+		}
+
+		int IList.Add(object value)
+		{
+			throw new NotSupportedException();
+		}
+
+		bool IList.Contains(object value)
+		{
+			return (value == null || value is T) && Contains((T)value);
+		}
+
+		int IList.IndexOf(object value)
+		{
+			throw new NotSupportedException();
+		}
+
+		void IList.Insert(int index, object value)
+		{
+			throw new NotSupportedException();
+		}
+
+		void IList.Remove(object value)
+		{
+			throw new NotSupportedException();
+		}
+
+		void ICollection.CopyTo(Array array, int index)
+		{
+			for (var i = 0; i < this.count; i++)
+			{
+				array.SetValue(this.list[this.offset + i], index + i);
+			}
+		}
 	}
 }

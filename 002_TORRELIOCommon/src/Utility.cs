@@ -21,7 +21,7 @@ namespace TORRELIO.Common
         /// <summary>Gets the description of the specified <paramref name="value"/>.</summary>
         /// <param name="value">The <see cref="Enum"/> value.</param>
         /// <returns>The value of the <see cref="DescriptionAttribute"/> associated with the <paramref name="value"/>, -or- the name of the field, if no <see cref="DescriptionAttribute"/> is specified.</returns>
-        public static string GetEnumDescription(Enum value)
+        public static string GetEnumDescription(this Enum value)
         {
             if (value == null)
             {

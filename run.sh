@@ -1,0 +1,53 @@
+#!/usr/bin/env bash
+# Installs what the project needs, builds it and runs it: ./run.sh test | start | example
+set -euo pipefail
+cd "$(dirname "$0")"
+
+packages="mono-complete libgdiplus xvfb xauth xdg-utils espeak-ng openssl gcc libc6-dev"
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+export MONO_EVENTLOG_TYPE="local:${TMPDIR:-/tmp}/security-eventlog"
+
+install_missing() {
+  local missing=""
+  for package in $packages; do
+    dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
+  done
+  if [ -n "$missing" ]; then
+    local sudo=""
+    [ "$(id -u)" -eq 0 ] || sudo="sudo"
+    $sudo apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq $missing >/dev/null
+  fi
+}
+
+build() {
+  dotnet build Security.sln -nologo -v quiet
+}
+
+case "${1:-}" in
+  test)
+    install_missing
+    build
+    status=0
+    for tests in tests/*/bin/Debug/net48/*.Tests.dll; do
+      xvfb-run -a mono "$runner" "$tests" -noshadow -parallel none || status=1
+    done
+    exit $status
+    ;;
+  start)
+    install_missing
+    build
+    display=""
+    [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
+    $display mono 001_CertificateGenerator/bin/Debug/net48/CertificateGenerator.exe
+    ;;
+  example)
+    install_missing
+    build
+    mono example/bin/Debug/net48/LibraryExample.exe
+    ;;
+  *)
+    echo "usage: $0 test | start | example" >&2
+    exit 2
+    ;;
+esac
