@@ -3,9 +3,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages="mono-complete libgdiplus xvfb xauth xdg-utils espeak-ng openssl gcc libc6-dev"
+packages="mono-complete libgdiplus xvfb xauth xdg-utils espeak-ng openssl gcc libc6-dev fonts-liberation2"
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 export MONO_EVENTLOG_TYPE="local:${TMPDIR:-/tmp}/security-eventlog"
+export FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
 
 install_missing() {
   local missing=""

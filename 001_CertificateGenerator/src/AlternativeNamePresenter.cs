@@ -61,7 +61,7 @@ namespace CertificateGenerator
         {
             bool nameIsInvalid = false;
 
-            if (alternativeNameView.SelectedAlternativeNameType == AlternativeNameType.IPAddress)
+            if (alternativeNameView.SelectedAlternativeNameType == AlternativeNameType.IP)
             {
                 // Check that the provided text can be parsed into an IP Address object
                 if (!IPAddress.TryParse(alternativeNameView.AlternativeNameText, out IPAddress ip))
@@ -69,10 +69,10 @@ namespace CertificateGenerator
             }
             else if (alternativeNameView.SelectedAlternativeNameType == AlternativeNameType.Dns && Uri.CheckHostName(alternativeNameView.AlternativeNameText) == UriHostNameType.Unknown)
             {
-                const string wildcardHost = "*";
+                const string wildcardHost = "*.";
                 string alternativeName = alternativeNameView.AlternativeNameText;
                 bool startsWithWildcardHost = alternativeName.StartsWith(wildcardHost);
-                string continuedDomain = alternativeName.Length == 0 ? string.Empty : alternativeName.Substring(wildcardHost.Length);
+                string continuedDomain = startsWithWildcardHost ? alternativeName.Substring(wildcardHost.Length) : string.Empty;
 
                 if (!startsWithWildcardHost ||
                     startsWithWildcardHost && Uri.CheckHostName(continuedDomain) == UriHostNameType.Unknown)

@@ -1,8 +1,5 @@
 using System;
 using TORRELIO.Common.WinForms;
-using TORRELIO.Common.WinForms.Base;
-using TORRELIO.Common.WinForms.Interfaces;
-using TORRELIO.NET.Module;
 
 namespace CertificateGenerator
 {

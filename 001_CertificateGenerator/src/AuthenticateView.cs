@@ -58,7 +58,7 @@ namespace CertificateGenerator
             if (!closeView)
             {
                 var eventArgs = new ViewCloseEventArgs(DialogResult == DialogResult.OK ?
-                    ViewCloseReason.OperationCompleted : ViewCloseReason.CancelAction);
+                    ViewCloseReason.Acceptance : ViewCloseReason.Cancellation);
 
                 CloseViewRequested?.Invoke(this, eventArgs);
 

@@ -168,7 +168,7 @@ namespace CertificateGenerator
                     throw new FileNotFoundException(Resources.CertificateNotFoundErrorMessage, selectedCACertificate.CertificatePath);
                 }
 
-                Process.Start(Directory.GetParent(selectedCACertificate.CertificatePath).FullName);
+                Desktop.Open(Directory.GetParent(selectedCACertificate.CertificatePath).FullName);
             }
             catch (Exception exc)
             {

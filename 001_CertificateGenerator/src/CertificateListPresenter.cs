@@ -232,7 +232,7 @@ namespace CertificateGenerator
                     throw new FileNotFoundException(Resources.CertificateNotFoundErrorMessage, currentCertificate.CertificatePath);
                 }
 
-                Process.Start(Directory.GetParent(currentCertificate.CertificatePath).FullName);
+                Desktop.Open(Directory.GetParent(currentCertificate.CertificatePath).FullName);
             }
             catch (Exception exc)
             {

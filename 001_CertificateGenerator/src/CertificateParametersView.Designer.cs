@@ -538,8 +538,9 @@ namespace CertificateGenerator
                 }
                 
                 this.alternativeNameTableLayoutPanel.Controls.Remove(control);
-                this.alternativeNameTableLayoutPanel.RowCount--;
             }
+
+            this.alternativeNameTableLayoutPanel.RowCount--;
 
             // To fix https://stackoverflow.com/questions/3443029/tablelayoutpanel-scroll-bars-seem-stuck
 
@@ -549,17 +550,17 @@ namespace CertificateGenerator
 
         private void RefreshAlternativeNameViews()
         {
-            for (int i = 0; i < Math.Min(this.AlternativeNameDataSource.Count, this.alternativeNameTableLayoutPanel.RowCount); ++i)
+            for (int i = 0; i < Math.Min(this.alternativeNameBindingSource.Count, this.alternativeNameTableLayoutPanel.RowCount); ++i)
             {
-                this.UpdateAlternativeName((IAlternativeNameView)this.AlternativeNameDataSource[i], i);
+                this.UpdateAlternativeName((IAlternativeNameView)this.alternativeNameBindingSource[i], i);
             }
 
-            for (int i = this.alternativeNameTableLayoutPanel.RowCount; i < this.AlternativeNameDataSource.Count; ++i)
+            for (int i = this.alternativeNameTableLayoutPanel.RowCount; i < this.alternativeNameBindingSource.Count; ++i)
             {
-                this.AddAlternativeNameView((IAlternativeNameView)this.AlternativeNameDataSource[i], i);
+                this.AddAlternativeNameView((IAlternativeNameView)this.alternativeNameBindingSource[i], i);
             }
 
-            while (this.alternativeNameTableLayoutPanel.RowCount > this.AlternativeNameDataSource.Count)
+            while (this.alternativeNameTableLayoutPanel.RowCount > this.alternativeNameBindingSource.Count)
             {
                 this.RemoveAlternativeNameView(this.alternativeNameTableLayoutPanel.RowCount - 1);
             }

@@ -42,7 +42,7 @@ namespace CertificateGenerator
 		{
 			if (!closeView)
 			{
-				var viewCloseEventArgs = new ViewCloseEventArgs(DialogResult == DialogResult.OK ? ViewCloseReason.Acceptance : ViewCloseReason.Cancel);
+				var viewCloseEventArgs = new ViewCloseEventArgs(DialogResult == DialogResult.OK ? ViewCloseReason.Acceptance : ViewCloseReason.Cancellation);
 				CloseViewRequested?.Invoke(this, viewCloseEventArgs);
 
 				e.Cancel = true;

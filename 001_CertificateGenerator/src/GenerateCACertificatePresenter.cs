@@ -35,7 +35,7 @@ namespace CertificateGenerator
 
         async void OnCloseViewRequested(object sender, ViewCloseEventArgs e)
         {
-            if (e.ViewCloseReason == ViewCloseReason.OperationCompleted)
+            if (e.ViewCloseReason == ViewCloseReason.Acceptance)
             {
                 var caArgs = certificateParametersPresenter.CertificateArguments;
 

@@ -304,7 +304,7 @@ namespace CertificateGenerator
         {
             var address = string.Format(Resources.WebsiteUri, e.IPAddress.ToString());
 
-            Process.Start(address);
+            Desktop.Open(address);
         }
 
         private async void OnAssignCertificateRequested(object sender, EventArgs e)

@@ -2,15 +2,6 @@ using System;
 
 namespace CertificateGenerator
 {
-    public enum ReasonForFailure
-    {
-        CredentialsCouldNotBeVerified,
-        BehaviorChangesSpecifiedButNoSummaryLogEntryReceived,
-        NoAccount,
-        NoResponse,
-        Other,
-    }
-
     public class ModuleCommunicationException : Exception
     {
         public ReasonForFailure ReasonForFailure { get; }

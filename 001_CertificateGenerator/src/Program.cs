@@ -17,7 +17,11 @@ namespace CertificateGenerator
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            new MainWindow();
+            var mainWindow = new MainWindow();
+            using (new MainPresenter(mainWindow, new BrandingData()))
+            {
+                Application.Run(mainWindow);
+            }
             Settings.Default.Save();
         }
     }

@@ -19,8 +19,8 @@ namespace CertificateGenerator
             if (informationAboutProtocols.HTTPS != null)
             {
                 protocolStates[ProtocolTypes.Https] = informationAboutProtocols.HTTPS.NumberOfConfiguredCertificates == 0
-                    ? ProtocolState.Inactive
-                    : ProtocolState.Active;
+                    ? ProtocolState.NotSecured
+                    : ProtocolState.Secured;
 
                 supportedProtocols |= ProtocolTypes.Https;
             }
@@ -28,8 +28,8 @@ namespace CertificateGenerator
             if (informationAboutProtocols.MQTT != null)
             {
                 protocolStates[ProtocolTypes.Mqtt] = informationAboutProtocols.MQTT.NumberOfConfiguredCertificates == 0
-                    ? ProtocolState.Inactive
-                    : ProtocolState.Active;
+                    ? ProtocolState.NotSecured
+                    : ProtocolState.Secured;
 
                 supportedProtocols |= ProtocolTypes.Mqtt;
             }
@@ -37,8 +37,8 @@ namespace CertificateGenerator
             if (informationAboutProtocols.OPCUA != null)
             {
                 protocolStates[ProtocolTypes.OpcUa] = informationAboutProtocols.OPCUA.NumberOfConfiguredCertificates == 0
-                    ? ProtocolState.Inactive
-                    : ProtocolState.Active;
+                    ? ProtocolState.NotSecured
+                    : ProtocolState.Secured;
 
                 supportedProtocols |= ProtocolTypes.OpcUa;
             }

@@ -3,8 +3,11 @@ namespace CertificateGenerator
 	public enum ReasonForFailure
 	{
 		InvalidUsernameOrPassword,
+		CredentialsCouldNotBeVerified,
 		NoResponse,
 		FaultyCertificate,
+		CertificateInstallationFailed,
+		CertificateAssignFailed,
 		OperationIsNotAllowedForUser,
 		Other
 	}

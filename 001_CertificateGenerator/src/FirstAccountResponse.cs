@@ -1,0 +1,7 @@
+namespace CertificateGenerator
+{
+	public class FirstAccountResponse
+	{
+		public ConfiguredKey account { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace CertificateGenerator
+{
+	public static class ModuleResult
+	{
+		public const int Noerror = 0;
+	}
+}
