@@ -38,6 +38,9 @@ case "${1:-}" in
   start)
     install_missing
     build
+    mono stubs/ModuleStandIn/bin/Debug/net48/ModuleStandIn.exe &
+    standin=$!
+    trap 'kill $standin' EXIT
     display=""
     [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
     $display mono 001_CertificateGenerator/bin/Debug/net48/CertificateGenerator.exe

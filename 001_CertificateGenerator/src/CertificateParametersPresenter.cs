@@ -165,7 +165,7 @@ namespace CertificateGenerator
 				certificateParametersView.AssignMqttEnabled = enabledProtocolTypes.HasFlag(ProtocolTypes.Mqtt);
 				certificateParametersView.AssignOpcUaEnabled = enabledProtocolTypes.HasFlag(ProtocolTypes.OpcUa);
 
-				ProtocolsForCertificate = ProtocolTypes.Https;
+				ProtocolsForCertificate = enabledProtocolTypes & ProtocolTypes.Https;
 			}
 			else
 			{
