@@ -29,10 +29,13 @@ case "${1:-}" in
   test)
     install_missing
     build
+    # The tests keep their certificates and settings in a data folder of their own.
+    export XDG_DATA_HOME="$(mktemp -d)"
     status=0
     for tests in tests/*/bin/Debug/net48/*.Tests.dll; do
-      xvfb-run -a mono "$runner" "$tests" -noshadow -parallel none || status=1
+      xvfb-run -a mono "$runner" "$tests" -noshadow -noappdomain -parallel none || status=1
     done
+    rm -rf "$XDG_DATA_HOME"
     exit $status
     ;;
   start)
