@@ -41,9 +41,16 @@ case "${1:-}" in
   start)
     install_missing
     build
-    mono stubs/ModuleStandIn/bin/Debug/net48/ModuleStandIn.exe &
+    standin_log="$(mktemp)"
+    mono stubs/ModuleStandIn/bin/Debug/net48/ModuleStandIn.exe > "$standin_log" 2>&1 &
     standin=$!
-    trap 'kill $standin' EXIT
+    trap 'kill $standin; rm -f "$standin_log"' EXIT
+    for _ in $(seq 50); do
+      grep -q "runs until it is stopped" "$standin_log" && break
+      kill -0 $standin 2>/dev/null || { cat "$standin_log" >&2; exit 1; }
+      sleep 0.2
+    done
+    cat "$standin_log"
     display=""
     [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
     $display mono 001_CertificateGenerator/bin/Debug/net48/CertificateGenerator.exe
