@@ -94,31 +94,33 @@ namespace CertificateGenerator.Tests
             using (TestData.StartModules(TestData.Gateway(), TestData.PlainModule()))
             using (new Ui())
             using (var window = new MainWindow())
-            using (new MainPresenter(window, new BrandingData()))
             {
                 window.Show();
-                var grid = Ui.Find<DataGridView>(window, "moduleDataGridView");
-                Assert.True(Ui.WaitUntil(() => grid.Rows.Cast<DataGridViewRow>().Count(row => (row.DataBoundItem as ProjectedModule)?.Type.StartsWith("Test ") == true) == 2));
-
-                foreach (DataGridViewRow row in grid.Rows)
+                using (new MainPresenter(window, new BrandingData()))
                 {
-                    var module = (ProjectedModule)row.DataBoundItem;
-                    grid.CurrentCell = row.Cells[0];
-                    Assert.Equal(module.State == ModuleState.SecurityProtocolInfoAvailable ? module : null, window.SelectedModule);
-                    Assert.Equal(module.State != ModuleState.SecurityProtocolInfoAvailable, row.ReadOnly);
+                    var grid = Ui.Find<DataGridView>(window, "moduleDataGridView");
+                    Assert.True(Ui.WaitUntil(() => grid.Rows.Cast<DataGridViewRow>().Count(row => (row.DataBoundItem as ProjectedModule)?.Type.StartsWith("Test ") == true) == 2));
+
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        var module = (ProjectedModule)row.DataBoundItem;
+                        grid.CurrentCell = row.Cells[0];
+                        Assert.Equal(module.State == ModuleState.SecurityProtocolInfoAvailable ? module : null, window.SelectedModule);
+                        Assert.Equal(module.State != ModuleState.SecurityProtocolInfoAvailable, row.ReadOnly);
+                    }
+
+                    Assert.False(window.SettingsVisible);
+                    ((ToolStripMenuItem)Ui.Field(window, "settingsToolStripMenuItem")).PerformClick();
+                    Assert.True(window.SettingsVisible);
+                    Application.DoEvents();
+                    Ui.Click(window, "closeButton");
+                    Assert.False(window.SettingsVisible);
+
+                    var entryName = System.Reflection.Assembly.GetEntryAssembly().GetName();
+                    Assert.Equal(entryName.Name, Ui.Find<Label>(window, "applicationNameLabel").Text);
+                    Assert.Contains(entryName.Version.ToString(), Ui.Find<Label>(window, "versionLabel").Text);
+                    Assert.NotNull(Ui.Find<PictureBox>(window, "iconPictureBox").Image);
                 }
-
-                Assert.False(window.SettingsVisible);
-                ((ToolStripMenuItem)Ui.Field(window, "settingsToolStripMenuItem")).PerformClick();
-                Assert.True(window.SettingsVisible);
-                Application.DoEvents();
-                Ui.Click(window, "closeButton");
-                Assert.False(window.SettingsVisible);
-
-                var entryName = System.Reflection.Assembly.GetEntryAssembly().GetName();
-                Assert.Equal(entryName.Name, Ui.Find<Label>(window, "applicationNameLabel").Text);
-                Assert.Contains(entryName.Version.ToString(), Ui.Find<Label>(window, "versionLabel").Text);
-                Assert.NotNull(Ui.Find<PictureBox>(window, "iconPictureBox").Image);
             }
         }
 
