@@ -58,6 +58,8 @@ case "${1:-}" in
   example)
     install_missing
     build
+    # The speech goes to a WAV file unless SPEECH_WAV_FILE is set empty, which plays it.
+    export SPEECH_WAV_FILE="${SPEECH_WAV_FILE-${TMPDIR:-/tmp}/security-example.wav}"
     mono example/bin/Debug/net48/LibraryExample.exe
     ;;
   *)

@@ -43,7 +43,8 @@ namespace LibraryExample
             Console.WriteLine("Event log entries: " + string.Join(" | ", new EventLog("Example").Entries.Cast<EventLogEntry>().Select(item => item.InstanceId + " " + item.Message.Split('\r', '\n')[0])));
 
             Speaker.Speak("The example has run.");
-            Console.WriteLine("Spoken: The example has run.");
+            var wavFile = Environment.GetEnvironmentVariable("SPEECH_WAV_FILE");
+            Console.WriteLine("Spoken: The example has run." + (string.IsNullOrEmpty(wavFile) ? string.Empty : " (written to " + wavFile + ")"));
         }
     }
 }
