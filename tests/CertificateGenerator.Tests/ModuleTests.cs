@@ -264,25 +264,16 @@ namespace CertificateGenerator.Tests
 
                 using (var loggedIn = TestData.Await(connected.Login("admin", "right")))
                 {
-                    var refused = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(LoggedIn(loggedIn, bogus, ProtocolTypes.OpcUa)));
+                    var refused = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(loggedIn.InstallAndUseCertificate(bogus, ProtocolTypes.OpcUa)));
                     Assert.Equal(ReasonForFailure.CertificateInstallationFailed, refused.ReasonForFailure);
                     Assert.Equal(Resources.OperationByUserNotAllowedMessage, refused.Message);
                     Assert.Equal("The module refused the certificate (error 3: The certificate does not parse.).", refused.InnerException.Message);
 
-                    var notAssigned = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(LoggedIn(loggedIn, issued, ProtocolTypes.Https)));
+                    var notAssigned = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(loggedIn.InstallAndUseCertificate(issued, ProtocolTypes.Https)));
                     Assert.Equal(ReasonForFailure.FaultyCertificate, notAssigned.ReasonForFailure);
                     Assert.StartsWith("The module refused to assign the certificate (error 5", notAssigned.Message);
                 }
             }
-        }
-
-        private static System.Threading.Tasks.Task<bool> LoggedIn(LoggedInModule module, Certificate certificate, ProtocolTypes protocols)
-        {
-            return module.InstallAndUseCertificate(certificate, protocols).ContinueWith(task =>
-            {
-                task.GetAwaiter().GetResult();
-                return true;
-            }, System.Threading.Tasks.TaskScheduler.Default);
         }
 
         [Fact]
@@ -315,12 +306,12 @@ namespace CertificateGenerator.Tests
                 var issued = TestData.Await(Certificate.GenerateCertificate(ca, TestData.Arguments("127.0.1.9")));
                 using (var loggedIn = TestData.Await(connected.Login("admin", "admin")))
                 {
-                    var install = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(LoggedIn(loggedIn, issued, ProtocolTypes.Https)));
+                    var install = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(loggedIn.InstallAndUseCertificate(issued, ProtocolTypes.Https)));
                     Assert.Equal(ReasonForFailure.CertificateAssignFailed, install.ReasonForFailure);
                     Assert.Equal("The module refused the certificate (error 7).", install.InnerException.Message);
 
                     answers["/api/certificates/install"] = "{\"Result\":0}";
-                    var read = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(LoggedIn(loggedIn, issued, ProtocolTypes.Https)));
+                    var read = Assert.Throws<ModuleCommunicationException>(() => TestData.Await(loggedIn.InstallAndUseCertificate(issued, ProtocolTypes.Https)));
                     Assert.Equal((ReasonForFailure.Other, Resources.ReadStatusForDevCertsErrorMessage), (read.ReasonForFailure, read.Message));
                 }
             }

@@ -86,8 +86,15 @@ namespace CertificateGenerator.Tests
         /// <summary>Waits for the task while the test's thread goes on pumping its messages.</summary>
         public static T Await<T>(Task<T> task)
         {
-            Ui.WaitUntil(() => task.IsCompleted, 60000);
+            Await((Task)task);
             return task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>Waits for the task while the test's thread goes on pumping its messages.</summary>
+        public static void Await(Task task)
+        {
+            Ui.WaitUntil(() => task.IsCompleted, 60000);
+            task.GetAwaiter().GetResult();
         }
     }
 }
