@@ -32,7 +32,7 @@ namespace CertificateGenerator.Tests
                 var view = new FakeMainView();
                 using (new MainPresenter(view, new BrandingData()))
                 {
-                    Assert.True(Ui.WaitUntil(() => view.ModuleListDataSource.Count(item => item.Type.StartsWith("Test ")) == 4 && ListedCA(view, "Start CA") != null));
+                    Assert.True(Ui.WaitUntil(() => view.ModuleListDataSource.ToList().Count(item => item.Type.StartsWith("Test ")) == 4 && ListedCA(view, "Start CA") != null));
 
                     var gateway = Listed(view, "Test Gateway");
                     Assert.Equal(("127.0.1.2", "02-00-00-01-00-02", ModuleState.SecurityProtocolInfoAvailable), (gateway.IpAddress, gateway.MacId, gateway.State));
@@ -71,19 +71,19 @@ namespace CertificateGenerator.Tests
                 using (new MainPresenter(view, new BrandingData()))
                 {
                     Assert.True(Ui.WaitUntil(() => Listed(view, "Test Gateway") != null));
+                    var listedBefore = Listed(view, "Test Gateway");
                     settingsView.AllNetworkInterfacesSelected = false;
                     var other = settingsView.NetworkInterfaceDataSource.Select(item => item.Item1).FirstOrDefault(item => item.NetworkInterfaceType != NetworkInterfaceType.Loopback);
                     if (other != null)
                     {
                         settingsView.SelectedNetworkInterface = other;
                         view.RaiseRefreshModules();
-                        Assert.False(Ui.WaitUntil(() => view.ModuleListDataSource.Any(), 1500));
+                        Assert.False(Ui.WaitUntil(() => view.ModuleListDataSource.ToList().Any(), 1500));
                     }
 
                     settingsView.SelectedNetworkInterface = settingsView.NetworkInterfaceDataSource.Select(item => item.Item1).First(item => item.NetworkInterfaceType == NetworkInterfaceType.Loopback);
                     view.RaiseRefreshModules();
-                    Assert.DoesNotContain(view.ModuleListDataSource, item => item.Type == "Test Gateway");
-                    Assert.True(Ui.WaitUntil(() => Listed(view, "Test Gateway") != null));
+                    Assert.True(Ui.WaitUntil(() => Listed(view, "Test Gateway") is ProjectedModule listed && listed != listedBefore));
                 }
             }
         }
