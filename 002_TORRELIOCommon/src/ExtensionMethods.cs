@@ -109,9 +109,8 @@ namespace TORRELIO.Common
 
             if (exc is Win32Exception win32Exception)
             {
-                // A Win32Exception reports its HResult here, formatted into the native error code
-                // resource string.
-                yield return string.Format(Resources.ExceptionDescription_Win32Exception_NativeErrorCode, win32Exception.HResult);
+                // A Win32Exception reports its native error code here.
+                yield return string.Format(Resources.ExceptionDescription_Win32Exception_NativeErrorCode, win32Exception.NativeErrorCode);
             }
         }
 

@@ -22,7 +22,7 @@ namespace TORRELIOCommon.Tests
             {
                 throw new AggregateException(
                     new InvalidOperationException("first", new SocketException((int)SocketError.TimedOut)),
-                    new Win32Exception(5, "second"));
+                    new Win32Exception(1234, "second"));
             }
             catch (Exception exc)
             {
@@ -37,7 +37,7 @@ namespace TORRELIOCommon.Tests
             Assert.Contains("1.1:", description);
             Assert.Contains(SocketError.TimedOut.ToString(), description);
             Assert.Contains("2:", description);
-            Assert.Contains(new Win32Exception(5, "second").HResult.ToString(), description);
+            Assert.Contains("Native error code: 1234", description);
             Assert.Contains(thrown.StackTrace, description);
             Assert.DoesNotContain(thrown.StackTrace, thrown.FullDescription(false));
             Assert.Throws<ArgumentNullException>(() => ((Exception)null).FullDescription());
