@@ -153,9 +153,16 @@ namespace CertificateGenerator
             Certificate caCertificate = generateCACertificatePresenter.Show();
             if (caCertificate != null)
             {
-                ProjectedCertificate projectedCertificate = await GetProjection(caCertificate);
-                projectedCertificates.Insert(0, projectedCertificate);
-                generatedCACertificate = caCertificate;
+                try
+                {
+                    ProjectedCertificate projectedCertificate = await GetProjection(caCertificate);
+                    projectedCertificates.Insert(0, projectedCertificate);
+                    generatedCACertificate = caCertificate;
+                }
+                catch (Exception exc)
+                {
+                    exc.BasicDisplayToUser(caCertificateListViewAsWindow);
+                }
             }
         }
 
@@ -203,8 +210,15 @@ namespace CertificateGenerator
 
         private async void OnShowAssociatedCertificatesRequested(object sender, EventArgs e)
         {
-            ProjectedCertificate connectedCertificate = await GetProjection(selectedCACertificate);
-            var certificateListPresenter = new CertificateListPresenter(new CertificateListView(), connectedCertificate);
+            try
+            {
+                ProjectedCertificate connectedCertificate = await GetProjection(selectedCACertificate);
+                var certificateListPresenter = new CertificateListPresenter(new CertificateListView(), connectedCertificate);
+            }
+            catch (Exception exc)
+            {
+                exc.BasicDisplayToUser(caCertificateListViewAsWindow);
+            }
         }
     }
 }

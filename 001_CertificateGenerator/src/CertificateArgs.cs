@@ -49,7 +49,8 @@ namespace CertificateGenerator
                     KeyAlgorithm = KeyAlgorithm.RSA,
                     KeySize = KeySize.KeySize2048,
                     SignatureAlgorithm = SignatureAlgorithm.Sha256,
-                    ValidDays = 365
+                    ValidDays = 365,
+                    CrlValidDays = 365
                 };    
             }
             

@@ -135,7 +135,7 @@ namespace CertificateGenerator
             {
                 SubjectName = subjectName,
                 CreationDate = creationDate.Value,
-                ExpirationDate = expireDate.Value,
+                ExpirationDate = expireDate,
                 ConnectedCertificate = certificate
             };
         }
@@ -213,8 +213,15 @@ namespace CertificateGenerator
             if (certificateListView.CertificateListSelectedItem != null)
             {
                 currentCertificate = certificateListView.CertificateListSelectedItem;
-                certificateListView.CertificateInformationText = await currentCertificate.GetDisplayInfo();
-                certificateListView.ShowInFolderEnabled = true;
+                try
+                {
+                    certificateListView.CertificateInformationText = await currentCertificate.GetDisplayInfo();
+                    certificateListView.ShowInFolderEnabled = true;
+                }
+                catch (Exception exc)
+                {
+                    exc.BasicDisplayToUser(certificateListViewAsWindow, Resources.ShowInformationErrorMessage);
+                }
             }
             else
             {

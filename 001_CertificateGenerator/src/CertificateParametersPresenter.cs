@@ -128,6 +128,7 @@ namespace CertificateGenerator
 				certificateParametersView.OrganizationalUnitText = certificateArgs.OrganizationalUnit;
 				certificateParametersView.CommonNameText = certificateArgs.CommonName;
 				certificateParametersView.EmailText = certificateArgs.Email;
+				certificateParametersView.CrlValidDaysValue = certificateArgs.CrlValidDays;
 			}
 			else
 			{

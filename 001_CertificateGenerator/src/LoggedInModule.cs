@@ -118,7 +118,7 @@ namespace CertificateGenerator
             try
             {
 #pragma warning disable RCS1175
-                return GenerateThumbprintProtocolPairs(result);
+                return GenerateThumbprintProtocolPairs(result).ToList();
 #pragma warning restore RCS1175
             }
             catch (Exception ex)

@@ -295,8 +295,15 @@ namespace CertificateGenerator
             var chosenCertificate = listPresenter.Show();
             if (chosenCertificate != null)
             {
-                var projectedCertificate = await GetProjection(chosenCertificate);
-                projectedCACertificates.Insert(0, Tuple.Create(projectedCertificate, projectedCertificate.SubjectName));
+                try
+                {
+                    var projectedCertificate = await GetProjection(chosenCertificate);
+                    projectedCACertificates.Insert(0, Tuple.Create(projectedCertificate, projectedCertificate.SubjectName));
+                }
+                catch (Exception exc)
+                {
+                    exc.BasicDisplayToUser(mainViewAsWindow);
+                }
             }
         }
 
@@ -313,7 +320,16 @@ namespace CertificateGenerator
             ConfigureCertificatePresenter configurePresenter = new ConfigureCertificatePresenter(new ConfigureCertificateView(), ip, mainView.SelectedModule.SupportedProtocols);
             if (configurePresenter.Show())
             {
-                var connectedModule = await ModuleCommunication.Connect(IPAddress.Parse(mainView.SelectedModule.IpAddress));
+                ConnectedModule connectedModule;
+                try
+                {
+                    connectedModule = await ModuleCommunication.Connect(IPAddress.Parse(mainView.SelectedModule.IpAddress));
+                }
+                catch (ModuleCommunicationException commExc)
+                {
+                    MessageBox.Show(mainViewAsWindow, commExc.Message, Resources.UploadAndAssignCertificateFailedMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 var askForUsernameAndPassword = true;
                 while (askForUsernameAndPassword)
                 {

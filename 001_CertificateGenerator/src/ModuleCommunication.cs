@@ -102,8 +102,16 @@ namespace CertificateGenerator
             }
             catch (Exception e)
             {
-                var errorContent = JsonConvert.DeserializeObject<ModuleErrorResponse>(responseContent, settings);
-                throw new ModuleCommunicationException(ReasonForFailure.Other, string.Format(errorMessage, errorContent.Error), e);
+                ModuleErrorResponse errorContent = null;
+                try
+                {
+                    errorContent = JsonConvert.DeserializeObject<ModuleErrorResponse>(responseContent, settings);
+                }
+                catch (JsonException)
+                {
+                    // An answer that is not JSON at all has no error code to report.
+                }
+                throw new ModuleCommunicationException(ReasonForFailure.Other, string.Format(errorMessage, errorContent?.Error), e);
             }
         }
     }

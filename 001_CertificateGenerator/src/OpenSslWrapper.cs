@@ -28,9 +28,12 @@ namespace CertificateGenerator
                 EnableRaisingEvents = true
             };
             var output = new StringBuilder();
-            if (await RunProcessAsync(process, output) != 0)
+            using (process)
             {
-                throw new OpenSslException(output.ToString());
+                if (await RunProcessAsync(process, output) != 0)
+                {
+                    throw new OpenSslException(output.ToString());
+                }
             }
             return output.ToString();
         }
@@ -38,15 +41,25 @@ namespace CertificateGenerator
         private static Task<int> RunProcessAsync(Process process, StringBuilder builder)
         {
             var tcs = new TaskCompletionSource<int>();
+            Task<string> standardOutput = null, standardError = null;
 
             process.Exited += (s, ea) =>
             {
-                builder.AppendLine(process.StandardOutput.ReadToEnd());
-                builder.AppendLine(process.StandardError.ReadToEnd());
+                lock (tcs)
+                {
+                    builder.AppendLine(standardOutput.Result);
+                    builder.AppendLine(standardError.Result);
+                }
                 tcs.SetResult(process.ExitCode);
             };
             
-            process.Start();
+            lock (tcs)
+            {
+                process.Start();
+                // Both pipes are read while the tool runs, so that a full pipe cannot stop it.
+                standardOutput = process.StandardOutput.ReadToEndAsync();
+                standardError = process.StandardError.ReadToEndAsync();
+            }
 
             return tcs.Task;
         }

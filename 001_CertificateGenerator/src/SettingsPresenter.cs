@@ -30,10 +30,12 @@ namespace CertificateGenerator
 
         private void OnViewCertificateSettingsRequested(object sender, EventArgs e)
         {
-            var certificateSettingsView = new CertificateSettingsView();
-            _ = new CertificateSettingsPresenter(certificateSettingsView);
+            using (var certificateSettingsView = new CertificateSettingsView())
+            {
+                _ = new CertificateSettingsPresenter(certificateSettingsView);
 
-            certificateSettingsView.ShowDialog();
+                certificateSettingsView.ShowDialog();
+            }
         }
     }
 }

@@ -18,7 +18,7 @@ namespace CertificateGenerator
         public NetworkInterface SelectedNetworkInterface
         {
             get => (NetworkInterface)networkInterfaceComboBox.SelectedValue;
-            set => networkInterfaceComboBox.SelectedItem = value;
+            set => networkInterfaceComboBox.SelectedValue = value;
         }
 
         public bool AllNetworkInterfacesSelected

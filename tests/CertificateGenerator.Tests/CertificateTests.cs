@@ -19,7 +19,7 @@ namespace CertificateGenerator.Tests
         public void ManagingCACertificatesShowsEachOnesInformationAndFolder()
         {
             var ca = TestData.Await(Certificate.GenerateCertificate(null, TestData.Arguments("Managed CA", KeyAlgorithm.RSA)));
-            using (new Ui())
+            using (var ui = new Ui())
             using (var desktop = new FakeDesktop())
             {
                 FakeCACertificateListView shown = null;
@@ -30,6 +30,10 @@ namespace CertificateGenerator.Tests
                     Ui.WaitUntil(() => !string.IsNullOrEmpty(view.CACertificateInformationText));
                     view.RaiseShowInFolderRequested();
                     Ui.WaitUntil(() => desktop.HandedOn.Any());
+                    File.Move(ca.CertificatePath, ca.CertificatePath + ".moved");
+                    view.RaiseShowAssociatedCertificatesRequested();
+                    Ui.WaitUntil(() => ui.Dialogs.Any());
+                    File.Move(ca.CertificatePath + ".moved", ca.CertificatePath);
                 }), new SortableBindingList<ProjectedCertificate>());
 
                 Assert.Null(presenter.Show());
@@ -39,6 +43,7 @@ namespace CertificateGenerator.Tests
                 Assert.True(shown.ShowInFolderEnabled);
                 Assert.True(shown.ShowAssociatedCertificatesEnabled);
                 Assert.Equal(new[] { Path.GetDirectoryName(ca.CertificatePath) }, desktop.HandedOn);
+                Assert.Contains(ca.CertificatePath, ui.Dialogs.Single().Text);
             }
         }
 
@@ -132,6 +137,7 @@ namespace CertificateGenerator.Tests
         [Fact]
         public void SubjectsAndDatesAreReadFromOpenSslsOutput()
         {
+            Assert.Equal(80000, TestData.Await(OpenSslWrapper.CallOpenSsl("rand -hex 40000", Path.GetTempPath())).Trim().Length);
             var ca = TestData.Await(Certificate.GenerateCertificate(null, TestData.Arguments("Parsing CA")));
             var quoted = TestData.Arguments("Name, with comma");
             var organizationalUnit = TestData.Arguments(null);

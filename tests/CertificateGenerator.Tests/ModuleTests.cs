@@ -115,6 +115,9 @@ namespace CertificateGenerator.Tests
                     Application.DoEvents();
                     Ui.Click(window, "closeButton");
                     Assert.False(window.SettingsVisible);
+                    var lastInterface = window.SettingsView.NetworkInterfaceDataSource.Last().Item1;
+                    window.SettingsView.SelectedNetworkInterface = lastInterface;
+                    Assert.Same(lastInterface, window.SettingsView.SelectedNetworkInterface);
 
                     var entryName = System.Reflection.Assembly.GetEntryAssembly().GetName();
                     Assert.Equal(entryName.Name, Ui.Find<Label>(window, "applicationNameLabel").Text);
@@ -172,7 +175,7 @@ namespace CertificateGenerator.Tests
         public void ACertificateIsAssignedToAModuleWhoseFirstAccountIsCreated()
         {
             TestData.Await(Certificate.GenerateCertificate(null, TestData.Arguments("Assigning CA")));
-            using (TestData.StartModules(TestData.Gateway()))
+            using (var modules = TestData.StartModules(TestData.Gateway()))
             using (var ui = new Ui(form =>
             {
                 switch (form)
@@ -203,6 +206,11 @@ namespace CertificateGenerator.Tests
                     Assert.Equal(new[] { "Configure Certificate", "Create Account", Resources.CertificateAssignmentSucceededCaption }, ui.Dialogs.Select(item => item.Caption));
                     Assert.Equal("The certificate has been installed and assigned on Test Gateway at 127.0.1.2.", ui.Dialogs.Last().Text);
                     Assert.Equal(2, view.LoadingToggles);
+
+                    modules.Dispose();
+                    view.RaiseAssignCertificateRequested();
+                    Assert.True(Ui.WaitUntil(() => ui.Dialogs.Count == 5));
+                    Assert.Equal((Resources.UploadAndAssignCertificateFailedMessage, string.Format(Resources.ReadStatusForFirstAccountFailedMessage, Resources.ModuleNotRespondingMessage)), ui.Dialogs.Last());
                 }
             }
         }

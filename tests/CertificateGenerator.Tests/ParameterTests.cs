@@ -78,6 +78,7 @@ namespace CertificateGenerator.Tests
             Assert.Equal(new[] { ("127.0.0.9", AlternativeNameType.IP), ("192.0.2.7", AlternativeNameType.IP) }, presenter.AlternativeNames);
             Assert.Equal("device", presenter.CertificateArguments.CommonName);
             Assert.Equal(KeyAlgorithm.EllipticCurve, presenter.CertificateArguments.KeyAlgorithm);
+            Assert.Equal(7, presenter.CertificateArguments.CrlValidDays);
         }
 
         [Fact]

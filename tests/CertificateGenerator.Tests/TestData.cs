@@ -3,6 +3,7 @@ using System.Configuration;
 using CertificateGenerator.Properties;
 using System.Threading.Tasks;
 using ModuleStandIn;
+using Xunit;
 
 namespace CertificateGenerator.Tests
 {
@@ -93,7 +94,7 @@ namespace CertificateGenerator.Tests
         /// <summary>Waits for the task while the test's thread goes on pumping its messages.</summary>
         public static void Await(Task task)
         {
-            Ui.WaitUntil(() => task.IsCompleted, 60000);
+            Assert.True(Ui.WaitUntil(() => task.IsCompleted, 60000), "The task did not finish in time.");
             task.GetAwaiter().GetResult();
         }
     }
