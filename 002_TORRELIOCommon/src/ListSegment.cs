@@ -45,9 +45,9 @@ namespace TORRELIO.Common
 			{
 				throw new ArgumentNullException("list");
 			}
-			// Offset must name an existing element, so an offset equal to the list's length is
-			// rejected even when count is zero, and an empty list cannot be wrapped at all.
-			if (offset < 0 || offset >= list.Count)
+			// Offset may equal the list's length when count is zero, so an empty window at the end,
+			// or over an empty list, can be made.
+			if (offset < 0 || offset > list.Count)
 			{
 				throw new ArgumentOutOfRangeException("offset");
 			}

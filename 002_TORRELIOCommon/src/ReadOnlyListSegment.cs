@@ -39,9 +39,9 @@ namespace TORRELIO.Common
 			{
 				throw new ArgumentNullException("list");
 			}
-			// Offset must point at an existing element, so an empty list is always rejected, even
-			// with count zero; for a list of 5, offset 4 allows a count of 0 or 1.
-			if (offset < 0 || offset >= list.Count)
+			// Offset may equal the list's length for an empty segment, so an empty list can be
+			// wrapped; for a list of 5, offset 4 allows a count of 0 or 1.
+			if (offset < 0 || offset > list.Count)
 			{
 				throw new ArgumentOutOfRangeException("offset");
 			}

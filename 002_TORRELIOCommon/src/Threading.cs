@@ -49,7 +49,7 @@ namespace TORRELIO.Common
 			}
 			// Only exactly -1 ms passes as the infinite marker; because of truncation, -0.5 ms
 			// becomes 0 and is accepted as no delay.
-			if (delayTimeInMilliseconds < 0 && delayTimeInMilliseconds != -1)
+			if (delayTimeInMilliseconds < 0 && delayTime != Timeout.InfiniteTimeSpan)
 			{
 				throw new ArgumentOutOfRangeException("delayTime", "A finite timeout must not be negative.");
 			}

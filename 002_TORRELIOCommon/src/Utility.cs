@@ -301,7 +301,17 @@ namespace TORRELIO.Common
                     TaskScheduler.Current);
             }
 
-            return Task.WaitAll(tasks, millisecondsTimeout, linkedTokenSource.Token);
+            try
+            {
+                return Task.WaitAll(tasks, millisecondsTimeout, linkedTokenSource.Token);
+            }
+            finally
+            {
+                // Cancelling first drops the continuations that have not run, so none of them uses the
+                // disposed source; disposing releases the source's registration on the caller's token.
+                linkedTokenSource.Cancel();
+                linkedTokenSource.Dispose();
+            }
         }
 
         /// <summary>Creates a <see cref="IList"/> for the specified <see cref="Type"/>.</summary>

@@ -53,7 +53,10 @@ namespace TORRELIOCommon.Tests
         {
             var list = new List<int> { 0, 1, 2 };
             Assert.Throws<ArgumentNullException>(() => new ListSegment<int>(null, 0, 0));
-            Assert.Throws<ArgumentOutOfRangeException>(() => new ListSegment<int>(list, 3, 0));
+            Assert.Empty(new ListSegment<int>(list, 3, 0));
+            Assert.Empty(new TORRELIO.Common.ReadOnlyListSegment<int>(new List<int>(), 0, 0));
+            Assert.Empty(new ReadOnlySegment(new List<int>(), 0, 0));
+            Assert.Throws<ArgumentOutOfRangeException>(() => new ListSegment<int>(list, 4, 0));
             Assert.Throws<ArgumentOutOfRangeException>(() => new ListSegment<int>(list, 1, 3));
             Assert.Throws<ArgumentOutOfRangeException>(() => new TORRELIO.Common.ReadOnlyListSegment<int>(list, -1, 1));
             Assert.Throws<ArgumentOutOfRangeException>(() => new ReadOnlySegment(list, 2, 2));

@@ -29,7 +29,7 @@ namespace TORRELIO.Common.Collections
                 throw new ArgumentNullException(nameof(list));
             }
 
-            if (offset < 0 || offset >= list.Count)
+            if (offset < 0 || offset > list.Count)
             {
                 throw new ArgumentOutOfRangeException(nameof(offset));
             }
