@@ -53,7 +53,7 @@ case "${1:-}" in
     cat "$standin_log"
     display=""
     [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
-    $display mono 001_CertificateGenerator/bin/Debug/net48/CertificateGenerator.exe
+    $display mono CertificateGenerator/bin/Debug/net48/CertificateGenerator.exe
     ;;
   example)
     install_missing
