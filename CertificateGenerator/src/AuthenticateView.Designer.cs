@@ -150,7 +150,7 @@ namespace CertificateGenerator
             Name = "AuthenticateView";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Authentication";
-            FormClosing += new FormClosingEventHandler(AssignCertificateView_FormClosing);
+            FormClosing += new FormClosingEventHandler(AuthenticateView_FormClosing);
             buttonPanel.ResumeLayout(false);
             informationPanel.ResumeLayout(false);
             informationPanel.PerformLayout();

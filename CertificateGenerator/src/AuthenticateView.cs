@@ -53,7 +53,7 @@ namespace CertificateGenerator
             ShowDialog();
         }
 
-        private void AssignCertificateView_FormClosing(object sender, FormClosingEventArgs e)
+        private void AuthenticateView_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!closeView)
             {

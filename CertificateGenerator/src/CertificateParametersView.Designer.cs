@@ -65,7 +65,7 @@ namespace CertificateGenerator
         private ToolTip toolTip;
         private BindingSource alternativeNameBindingSource;
         private Panel protocolsColumnPanel;
-        private Label label1;
+        private Label protocolsTitleLabel;
         private FlowLayoutPanel flowLayoutPanelForProtocolCheckboxes;
         private CheckBox assignHttpsCheckBox;
         private CheckBox assignMqttCheckBox;
@@ -709,7 +709,7 @@ namespace CertificateGenerator
             this.assignMqttCheckBox = new CheckBox();
             this.assignOpcUaCheckBox = new CheckBox();
             this.protocolsToAssignPlaceholderLabelForError = new Label();
-            this.label1 = new Label();
+            this.protocolsTitleLabel = new Label();
             this.toolTip = new ToolTip(this.components);
             this.alternativeNameBindingSource = new BindingSource(this.components);
             this.protocolsToAssignErrorProvider = new ErrorProvider(this.components);
@@ -1201,7 +1201,7 @@ namespace CertificateGenerator
             // protocolsColumnPanel
             // 
             this.protocolsColumnPanel.Controls.Add(this.flowLayoutPanelForProtocolCheckboxes);
-            this.protocolsColumnPanel.Controls.Add(this.label1);
+            this.protocolsColumnPanel.Controls.Add(this.protocolsTitleLabel);
             this.protocolsColumnPanel.Location = new Point(3, 3);
             this.protocolsColumnPanel.Name = "protocolsColumnPanel";
             this.protocolsColumnPanel.Size = new Size(162, 272);
@@ -1260,15 +1260,15 @@ namespace CertificateGenerator
             this.protocolsToAssignPlaceholderLabelForError.Size = new Size(0, 13);
             this.protocolsToAssignPlaceholderLabelForError.TabIndex = 3;
             // 
-            // label1
+            // protocolsTitleLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 12F);
-            this.label1.Location = new Point(0, 6);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(145, 20);
-            this.label1.TabIndex = 9;
-            this.label1.Text = "Protocols to Assign";
+            this.protocolsTitleLabel.AutoSize = true;
+            this.protocolsTitleLabel.Font = new Font("Microsoft Sans Serif", 12F);
+            this.protocolsTitleLabel.Location = new Point(0, 6);
+            this.protocolsTitleLabel.Name = "protocolsTitleLabel";
+            this.protocolsTitleLabel.Size = new Size(145, 20);
+            this.protocolsTitleLabel.TabIndex = 9;
+            this.protocolsTitleLabel.Text = "Protocols to Assign";
             // 
             // alternativeNameBindingSource
             // 

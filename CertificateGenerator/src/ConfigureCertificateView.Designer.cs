@@ -114,7 +114,7 @@ namespace CertificateGenerator
 			this.ShowIcon = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Configure Certificate";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CertificateSettingsView_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConfigureCertificateView_FormClosing);
 			this.buttonPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
 			this.ResumeLayout(false);

@@ -38,7 +38,7 @@ namespace CertificateGenerator
 			BeginInvoke(new Action(Close));
 		}
 
-		private void CertificateSettingsView_FormClosing(object sender, FormClosingEventArgs e)
+		private void ConfigureCertificateView_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (!closeView)
 			{

@@ -157,11 +157,11 @@ namespace CertificateGenerator
       this.moduleDataGridView.Size = new System.Drawing.Size(675, 366);
       this.moduleDataGridView.StandardTab = true;
       this.moduleDataGridView.TabIndex = 2;
-      this.moduleDataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DeviceDataGridView_CellContentClick);
-      this.moduleDataGridView.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DeviceDataGridView_CellMouseEnter);
-      this.moduleDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.DeviceDataGridView_CellMouseLeave);
+      this.moduleDataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.ModuleDataGridView_CellContentClick);
+      this.moduleDataGridView.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.ModuleDataGridView_CellMouseEnter);
+      this.moduleDataGridView.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.ModuleDataGridView_CellMouseLeave);
       this.moduleDataGridView.SelectionChanged += new System.EventHandler(this.ModuleDataGridView_SelectionChanged);
-      this.moduleDataGridView.Sorted += new System.EventHandler(this.DeviceDataGridView_Sorted);
+      this.moduleDataGridView.Sorted += new System.EventHandler(this.ModuleDataGridView_Sorted);
       // 
       // securityImageMqttDataGridViewImageColumn
       // 
@@ -404,7 +404,7 @@ namespace CertificateGenerator
       // modulesBindingSource
       // 
       this.modulesBindingSource.DataSource = typeof(CertificateGenerator.ProjectedModule);
-      this.modulesBindingSource.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.DevicesBindingSource_ListChanged);
+      this.modulesBindingSource.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.ModulesBindingSource_ListChanged);
       // 
       // settingsView
       // 

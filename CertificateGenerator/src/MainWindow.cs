@@ -130,7 +130,7 @@ namespace CertificateGenerator
     /// "secured" tooltip in the HTTPS column and the "not supported" tooltip in the MQTT and OPC UA
     /// columns.
     /// </summary>
-    private void DeviceDataGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+    private void ModuleDataGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
     {
       if (e.RowIndex > this.headerRowIndex)
       {
@@ -184,7 +184,7 @@ namespace CertificateGenerator
       }
     }
 
-    private void DeviceDataGridView_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
+    private void ModuleDataGridView_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
     {
       if (e.RowIndex > this.headerRowIndex)
       {
@@ -216,7 +216,7 @@ namespace CertificateGenerator
       this.ToggleSettingsVisibilityRequested?.Invoke(this, e);
     }
 
-    private void DeviceDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+    private void ModuleDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
       if (e.RowIndex > this.headerRowIndex && e.ColumnIndex == this.webColumn.Index)
       {
@@ -237,7 +237,7 @@ namespace CertificateGenerator
       this.AssignCertificateRequested?.Invoke(this, e);
     }
 
-    private void DevicesBindingSource_ListChanged(object sender, ListChangedEventArgs e)
+    private void ModulesBindingSource_ListChanged(object sender, ListChangedEventArgs e)
     {
       // Reset events carry NewIndex -1 and are skipped here. The upper bound check skips
       // notifications for indices the grid has no row for yet.
@@ -275,7 +275,7 @@ namespace CertificateGenerator
     /// Sorting changes which module is bound at each row index, so every row's images, styling and
     /// web icon are reapplied from its current module.
     /// </summary>
-    private void DeviceDataGridView_Sorted(object sender, EventArgs e)
+    private void ModuleDataGridView_Sorted(object sender, EventArgs e)
     {
       foreach (DataGridViewRow row in this.moduleDataGridView.Rows)
       {
