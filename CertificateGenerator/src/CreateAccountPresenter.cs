@@ -25,7 +25,7 @@ namespace CertificateGenerator
 			this.createAccountView = createAccountView ?? throw new ArgumentNullException(nameof(createAccountView));
 			ProjectedModule module = targetModule ?? throw new ArgumentNullException(nameof(targetModule));
 
-			this.createAccountView.ModuleDescription = $"{string.Format(Properties.Resources.ModuleDescription, module.IpAddress, module.Type)}";
+			this.createAccountView.ModuleDescription = string.Format(Properties.Resources.ModuleDescription, module.IpAddress, module.Type);
 
 			this.createAccountView.UsernameChanged += OnUsernameChanged;
 

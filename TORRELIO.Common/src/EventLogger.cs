@@ -205,13 +205,12 @@ namespace TORRELIO.Common
 
             // serialize to format YYYYMMDD HHMM SSSS MIL
             var yearBytes = BitConverter.GetBytes((ushort)timeStamp.Year);
-            // Each time field becomes a two-byte value. Month, day, hour, minute and second fit in
-            // a byte and are widened to short, so every field has the same width.
-            var monthBytes = BitConverter.GetBytes((short)(byte)timeStamp.Month);
-            var dayBytes = BitConverter.GetBytes((short)(byte)timeStamp.Day);
-            var hourBytes = BitConverter.GetBytes((short)(byte)timeStamp.Hour);
-            var minuteBytes = BitConverter.GetBytes((short)(byte)timeStamp.Minute);
-            var secondBytes = BitConverter.GetBytes((short)(byte)timeStamp.Second);
+            // Each time field becomes a two-byte value, so every field has the same width.
+            var monthBytes = BitConverter.GetBytes((short)timeStamp.Month);
+            var dayBytes = BitConverter.GetBytes((short)timeStamp.Day);
+            var hourBytes = BitConverter.GetBytes((short)timeStamp.Hour);
+            var minuteBytes = BitConverter.GetBytes((short)timeStamp.Minute);
+            var secondBytes = BitConverter.GetBytes((short)timeStamp.Second);
             var millisecondBytes = BitConverter.GetBytes((ushort)timeStamp.Millisecond);
 
             // BitConverter yields machine order, so on little-endian machines each pair is
