@@ -65,7 +65,7 @@ namespace TORRELIO.Common
 		/// <returns></returns>
 		public static Task SpinOrSleep(Int32 delayTimeInMilliSeconds, CancellationToken cancellationToken)
 		{
-			if (delayTimeInMilliSeconds < 0 && delayTimeInMilliSeconds != -1)
+			if (delayTimeInMilliSeconds < 0 && delayTimeInMilliSeconds != Timeout.Infinite)
 			{
 				throw new ArgumentOutOfRangeException("delayTimeInMilliSeconds", "A finite timeout must not be negative.");
 			}
@@ -73,7 +73,7 @@ namespace TORRELIO.Common
 			// A cancelled token, or a finite delay under 15 ms, takes the spinning path: 10 ms
 			// spins on this thread, while 15 ms or -1 goes to Task.Delay.
 			if (cancellationToken.IsCancellationRequested ||
-				delayTimeInMilliSeconds < spinOrSleepLimitInMilliseconds && delayTimeInMilliSeconds != -1)
+				delayTimeInMilliSeconds < spinOrSleepLimitInMilliseconds && delayTimeInMilliSeconds != Timeout.Infinite)
 			{
 				if (!cancellationToken.IsCancellationRequested)
 				{
@@ -118,13 +118,13 @@ namespace TORRELIO.Common
 			}
 			// The -1 check compares TotalMilliseconds exactly, so -1.5 ms is rejected while -1 ms
 			// means infinite.
-			if (delayTime < TimeSpan.Zero && delayTime.TotalMilliseconds != -1)
+			if (delayTime < TimeSpan.Zero && delayTime.TotalMilliseconds != Timeout.Infinite)
 			{
 				throw new ArgumentOutOfRangeException("delayTime", "A finite delay must not be negative.");
 			}
 
 			if (cancellationToken.IsCancellationRequested ||
-				delayTime.TotalMilliseconds < spinOrSleepLimitInMilliseconds && delayTime.TotalMilliseconds != -1)
+				delayTime.TotalMilliseconds < spinOrSleepLimitInMilliseconds && delayTime.TotalMilliseconds != Timeout.Infinite)
 			{
 				if (!cancellationToken.IsCancellationRequested)
 				{
@@ -167,7 +167,7 @@ namespace TORRELIO.Common
 		/// <returns></returns>
 		public static Task BusySpinOrSleep(Int32 delayTimeInMilliSeconds, CancellationToken cancellationToken)
 		{
-			if (delayTimeInMilliSeconds < 0 && delayTimeInMilliSeconds != -1)
+			if (delayTimeInMilliSeconds < 0 && delayTimeInMilliSeconds != Timeout.Infinite)
 			{
 				throw new ArgumentOutOfRangeException("delayTimeInMilliSeconds", "A finite delay must not be negative.");
 			}
