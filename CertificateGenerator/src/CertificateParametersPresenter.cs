@@ -167,6 +167,7 @@ namespace CertificateGenerator
 				certificateParametersView.AssignOpcUaEnabled = enabledProtocolTypes.HasFlag(ProtocolTypes.OpcUa);
 
 				ProtocolsForCertificate = enabledProtocolTypes & ProtocolTypes.Https;
+				UpdateAllParametersAreValid();
 			}
 			else
 			{

@@ -334,6 +334,7 @@ namespace CertificateGenerator
         }
 
         private readonly int commonNameTextBoxBaseWidth;
+        private bool protocolsColumnVisible = true;
 
         public bool CanAddAlternativeName
         {
@@ -365,10 +366,11 @@ namespace CertificateGenerator
         {
             get
             {
-                return this.protocolsColumnPanel.Visible;
+                return this.protocolsColumnVisible;
             }
             set
             {
+                this.protocolsColumnVisible = value;
                 this.protocolsColumnPanel.Visible = value;
             }
         }

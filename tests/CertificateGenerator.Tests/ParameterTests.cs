@@ -54,6 +54,8 @@ namespace CertificateGenerator.Tests
             Assert.False(view.AssignHttpsEnabled);
             Assert.True(view.AssignMqttEnabled && view.AssignOpcUaEnabled);
             Assert.Equal(ProtocolTypes.None, presenter.ProtocolsForCertificate);
+            Assert.False(presenter.AllParametersAreValid);
+            Assert.NotNull(view.ProtocolsError);
 
             view.ChooseProtocols(ProtocolTypes.Mqtt);
             Assert.True(presenter.AllParametersAreValid);
