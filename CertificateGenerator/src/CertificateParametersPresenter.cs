@@ -148,7 +148,6 @@ namespace CertificateGenerator
 
 			certificateParametersView.CanAddAlternativeName = alternativeNamePresenters.Count <
 															  Properties.Settings.Default.MaximumNumberOfAlternativeNames;
-			UpdateAllParametersAreValid();
 
 
 			certificateParametersView.AlternativeNameDataSource = alternativeNameViews;
@@ -167,12 +166,12 @@ namespace CertificateGenerator
 				certificateParametersView.AssignOpcUaEnabled = enabledProtocolTypes.HasFlag(ProtocolTypes.OpcUa);
 
 				ProtocolsForCertificate = enabledProtocolTypes & ProtocolTypes.Https;
-				UpdateAllParametersAreValid();
 			}
 			else
 			{
 				certificateParametersView.ProtocolsColumnVisible = false;
 			}
+			UpdateAllParametersAreValid();
 			
 		}
 

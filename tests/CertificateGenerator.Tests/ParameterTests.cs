@@ -91,6 +91,8 @@ namespace CertificateGenerator.Tests
 
             Assert.Equal(KeySize.KeySize2048, view.KeySizeSelectedItem);
             Assert.False(view.ProtocolsColumnVisible);
+            var filled = new FakeCertificateParametersView { ProtocolsColumnVisible = true };
+            Assert.True(new CertificateParametersPresenter(filled, TestData.Arguments("device"), null, ProtocolTypes.None).AllParametersAreValid);
             Assert.Equal(new[] { 1024, 2048 }, view.KeySizeDataSource.Select(item => item.Item2));
             Assert.Equal(new[] { "prime256v1", "secp384r1", "secp521r1" }, view.KeyCurveDataSource.Select(item => item.Item2));
             Assert.True(view.KeySizeVisible);
